@@ -1,0 +1,63 @@
+namespace GalsaTra.Models
+{
+    using GalsaTra.Handlers;
+    using GalsaTra.Ini;
+    using GalsaTra.ViewModel;
+    using GalsaTra;
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Windows.Input;
+
+    public class DownloadCommand : ICommand
+    {
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) { return true; }
+
+        public async void Execute(object parameter)
+        {
+            Card data = (Card)parameter;
+
+            var SoftwareName = MainWindowModel.instance.actualSettings;
+            var category = MainWindowModel.instance.actualCategory;
+            var test1 = DMData.categories.FindByName(category);
+            if (test1 == null)
+                return;
+
+            var package = test1.packages.FindByName(data.ProgrammName);
+            if (package == null)
+                return;
+            var startupFile = package.startupFile;
+            var prgPath = MainWindowModel.instance.Path;
+            var url = DMData.siteData.baseURL;
+            var split = package.startupFile.Split('/');
+            if (data.dButtonName == "Installieren")
+            {
+                Process.Start(prgPath + "\\" + split[split.Length - 1]);
+                return;
+            }
+            else if (data.dButtonName == "Download")
+            {
+                data.dButtonName = "Abbrechen";
+                DownloadClass downloadClass = new DownloadClass(prgPath, url, ref data);
+
+                foreach (var file in package.files)
+                {
+                    var dFiles = file.Substring(file.LastIndexOf("/") + 1);
+
+                    downloadClass.AddFile(file, dFiles);
+                }
+                data.visibility = "Visible";
+                downloadClass.StartAsyncDownload(0);
+            }
+            else if (data.dButtonName == "Abbrechen")
+            {
+                data.cancel = true;
+            }
+
+        }
+
+
+    }
+}

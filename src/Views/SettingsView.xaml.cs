@@ -1,0 +1,54 @@
+namespace GalsaTra.Views
+{
+    using System;
+    using System.Diagnostics;
+    using System.Windows;
+    using System.Windows.Baml2006;
+    using System.Windows.Controls;
+    using System.Windows.Markup;
+
+    /// <summary>
+    /// SettingsView
+    /// </summary>
+    public class SettingsView : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    {
+      internal System.Windows.Controls.TextBlock textaendern;
+
+      private bool _contentLoaded;
+
+      public SettingsView()
+      {
+        InitializeComponent();
+      }
+
+      [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+      [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "5.0.13.0")]
+      public void InitializeComponent() {
+        if (_contentLoaded) {
+          return;
+        }
+        _contentLoaded = true;
+
+        #line 1 "..\..\..\Views\SettingsView.xaml"
+        System.Uri resourceLocater = new System.Uri("/GalsaTra;component/views/settingsview.xaml", System.UriKind.Relative);
+
+        #line 1 "..\..\..\Views\SettingsView.xaml"
+        System.Windows.Application.LoadComponent(this, resourceLocater);
+
+        #line default
+        #line hidden
+      }
+
+      [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+      [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "5.0.13.0")]
+      [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+      void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
+        switch (connectionId) {
+        case 1:
+          this.textaendern = ((System.Windows.Controls.TextBlock)(target));
+          return;
+        }
+        this._contentLoaded = true;
+      }
+    }
+}
