@@ -1,0 +1,6 @@
+namespace GalsaTra.Ini
+{
+    public class DialogData
+    {
+    }
+}

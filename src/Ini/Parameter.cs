@@ -1,0 +1,13 @@
+namespace GalsaTra.Ini
+{
+    public class Parameter
+    {
+        public string name;
+        public string value;
+
+        public Parameter(string name)
+        {
+            this.name = name;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace GalsaTra.Ini
+{
+    public class Parameters : List<Parameter>
+    {
+    }
+}
