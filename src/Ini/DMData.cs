@@ -54,10 +54,28 @@ namespace GalsaTra.Ini
 
         public static void ConfigFileWrite()
         {
+            ForEachModule((fileName, section, module) => IniFile.PutIniFileString(fileName, section, module.name, module.defaultSelected ? "1" : "0"));
         }
 
         public static void ConfigFileRead()
         {
+            ForEachModule((fileName, section, module) => module.defaultSelected = IniFile.GetIniFileString(fileName, section, module.name, module.defaultSelected ? "1" : "0") == "1");
+        }
+
+        // A module's choice is kept in its package's section of the config file beside the program.
+        private static void ForEachModule(Action<string, string, Module> action)
+        {
+            string fileName = Path.Combine(_programPath, _CONFIG_FILE_NAME);
+            foreach (Category category in categories)
+            {
+                foreach (Package package in category.packages)
+                {
+                    foreach (Module module in package.modules)
+                    {
+                        action(fileName, _PREFIX_PACKAGE + package.name, module);
+                    }
+                }
+            }
         }
 
         public static string getIniFileName()

@@ -63,6 +63,7 @@ namespace GalsaTra.ViewModel
                 DownloadIniFile();
                 DMData.IniFileRead();
             }
+            DMData.ConfigFileRead();
             Path = DMData._programPath;
             instance = this;
 
