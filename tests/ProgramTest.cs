@@ -43,7 +43,8 @@ namespace GalsaTra.Tests
             return main;
         }
 
-        // The name of the category that a screen's view model shows, as its constructor names it.
+        // The name of the category that a screen's view model shows, read from its constructor's
+        // code so that the tests follow the view model instead of repeating the name.
         protected static string CategoryOf(Type viewModel)
         {
             byte[] il = viewModel.GetConstructor(Type.EmptyTypes).GetMethodBody().GetILAsByteArray();
