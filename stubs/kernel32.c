@@ -188,7 +188,7 @@ uint32_t GetPrivateProfileStringW(const wchar16 *app_w, const wchar16 *key_w, co
             out = append(out, &len, value);
     }
     /* a value: without its NUL; a list: each name with its NUL */
-    result = key ? give(out, len - 1, 0, ret, size) : give(out, len, 1, ret, size);
+    result = app && key ? give(out, len - 1, 0, ret, size) : give(out, len, 1, ret, size);
     release(&p);
     free(out);
     free(app);
