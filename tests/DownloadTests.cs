@@ -72,6 +72,19 @@ File2=editor/data.cab
             Assert.False(File.Exists(Path.Combine(folder, "data.cab")));
         }
 
+        [Fact]
+        public void PackageWithoutStartUpFileStillDownloads()
+        {
+            File.WriteAllLines(DMData._sIniFileFullName, File.ReadAllLines(DMData._sIniFileFullName).Where(line => !line.StartsWith("StartUpFile")));
+            DMData.IniFileRead();
+            Card editor = new MaschinenViewModel().Items.Single();
+            site.Files["/software/editor/setup.exe"] = new byte[] { 1, 2, 3 };
+            site.Files["/software/editor/data.cab"] = new byte[] { 4 };
+
+            editor.DownloadCommand.Execute(editor);
+            WaitFor(() => editor.dButtonName == "Installieren");
+        }
+
         public override void Dispose()
         {
             site.Dispose();
