@@ -36,6 +36,7 @@ namespace GalsaTra.ViewModel
         public SettingViewModel()
         {
             
+            Path = MainWindowModel.instance.Path;
             var SoftwareName = MainWindowModel.instance.actualSettings;
             var category = MainWindowModel.instance.actualCategory;
             var test1 = DMData.categories.FindByName(category);
@@ -50,7 +51,6 @@ namespace GalsaTra.ViewModel
             {
                 Modules.Add(Items(module.name, module.defaultSelected));
             }
-            Path = MainWindowModel.instance.Path;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -75,7 +75,7 @@ namespace GalsaTra.ViewModel
         {
             return new Label()
             {
-                Name = name,
+                Tag = name,
                 Content = name
             };
         }
@@ -83,7 +83,7 @@ namespace GalsaTra.ViewModel
         {
             CheckBox checkBox = new CheckBox()
             {
-                Name = name,
+                Tag = name,
                 Margin = new Thickness(15, 5, 0, 0),
                 IsChecked = clicked
             };
@@ -108,7 +108,7 @@ namespace GalsaTra.ViewModel
 
             foreach (var module in package.modules)
             {
-                if(module.name == checkbox.Name)
+                if(module.name == (string)checkbox.Tag)
                 {
                     module.defaultSelected = clicked;
                 }
