@@ -31,7 +31,7 @@ namespace GalsaTra.Models
             var startupFile = package.startupFile;
             var prgPath = MainWindowModel.instance.Path;
             var url = DMData.siteData.baseURL;
-            var split = (package.startupFile ?? "").Split('/');
+            var split = (startupFile ?? "").Split('/');
             if (data.dButtonName == "Installieren")
             {
                 Process.Start(prgPath + "\\" + split[split.Length - 1]);
