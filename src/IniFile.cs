@@ -32,7 +32,7 @@ using System.Runtime.InteropServices;
         {
             const int maxsize = 32768;
 
-            string b = new string(' ', 32768);
+            string b = new string(' ', maxsize);
             GetPrivateProfileString(category, null, null, b, maxsize, iniFile);
 
             List<string> str = new List<string>(b.Split('\0'));
@@ -46,10 +46,9 @@ using System.Runtime.InteropServices;
 
             string b = new string(' ', maxsize);
             GetPrivateProfileString(category, key, defaultValue, b, b.Length, iniFile);
-            var r1 = b.Split('\0');
             // Everything from the first NUL on is unwritten buffer, so the value is the first
             // piece.
-            return r1[0];
+            return b.Split('\0')[0];
         }
 
         public static int PutIniFileString(string iniFile, string category, string key, string value)
