@@ -16,10 +16,10 @@ namespace GalsaTra.Ini
             this.name = name;
 
             string categoryName = DMData._PREFIX_CATEGORY + name;
-            List<string> lisiPackage;
-            if ((lisiPackage = IniFile.GetKeys(DMData.getIniFileName(), categoryName)) != null)
+            List<string> listPackage;
+            if ((listPackage = IniFile.GetKeys(DMData.getIniFileName(), categoryName)) != null)
             {
-                foreach (string strPackageName in lisiPackage)
+                foreach (string strPackageName in listPackage)
                 {
                     string strPackageTemp;
 

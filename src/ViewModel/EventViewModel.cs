@@ -47,7 +47,7 @@ namespace GalsaTra.ViewModel
             }
 
         }
-        private ListViewItem addListViewITem()
+        private ListViewItem addListViewItem()
         {
             ListViewItem lvi = new ListViewItem();
 
