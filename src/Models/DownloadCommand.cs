@@ -19,13 +19,12 @@ namespace GalsaTra.Models
         {
             Card data = (Card)parameter;
 
-            var SoftwareName = MainWindowModel.instance.actualSettings;
-            var category = MainWindowModel.instance.actualCategory;
-            var test1 = DMData.categories.FindByName(category);
-            if (test1 == null)
+            var categoryName = MainWindowModel.instance.actualCategory;
+            var category = DMData.categories.FindByName(categoryName);
+            if (category == null)
                 return;
 
-            var package = test1.packages.FindByName(data.ProgrammName);
+            var package = category.packages.FindByName(data.ProgrammName);
             if (package == null)
                 return;
             var startupFile = package.startupFile;

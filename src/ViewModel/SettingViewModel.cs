@@ -38,12 +38,12 @@ namespace GalsaTra.ViewModel
             
             Path = MainWindowModel.instance.Path;
             var SoftwareName = MainWindowModel.instance.actualSettings;
-            var category = MainWindowModel.instance.actualCategory;
-            var test1 = DMData.categories.FindByName(category);
-            if (test1 == null)
+            var categoryName = MainWindowModel.instance.actualCategory;
+            var category = DMData.categories.FindByName(categoryName);
+            if (category == null)
                 return;
 
-            var package = test1.packages.FindByName(SoftwareName);
+            var package = category.packages.FindByName(SoftwareName);
             if (package == null)
                 return;
 
